@@ -138,7 +138,8 @@ public class Move : MonoBehaviour
         scale_x += 0.001f * Time.deltaTime;
         scale_y += 0.001f * Time.deltaTime;
         scale_z += 0.001f * Time.deltaTime;
-        // Captured before any change, so the shrink check uses this frame's starting size.
+        // Captured before any change, so the shrink check uses this frame's starting size less this
+        // frame's step, and the scale never shrinks to 0.1 or below.
         Vector3 tr = transform.localScale;
         if (isActive(little))
         {
@@ -150,7 +151,7 @@ public class Move : MonoBehaviour
                     transform.localScale += new Vector3(scale_x, scale_y, scale_z);
                 }
 
-                else if ((isActive(middle)) && (tr.x > 0.1))
+                else if ((isActive(middle)) && (tr.x - scale_x > 0.1))
                 {
                     transform.localScale += new Vector3(-scale_x, -scale_y, -scale_z);
                 }

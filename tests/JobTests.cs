@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +75,9 @@ public class JobTests
         script.transform.localScale = new Vector3(0.09f, 0.09f, 0.09f);
         Run(script, "13=1 7=1");
         Assert.Equal(0.09f, script.transform.localScale.x);
+        script.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
+        Run(script, Enumerable.Repeat("", 5 * 60 * 60).Append("13=1 7=1").ToArray());
+        Assert.Equal(0.15f, script.transform.localScale.x);
     }
 
     [Fact]
