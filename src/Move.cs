@@ -64,8 +64,7 @@ public class Move : MonoBehaviour
     /// </summary>
     bool isActive(int sensor)
     {
-        float aux = guanteObject.GetSensorScaled(sensor);
-        return aux > sensibility[sensor];
+        return guanteObject.GetSensorScaled(sensor) > sensibility[sensor];
     }
     // Update is called once per frame
     void Update()
