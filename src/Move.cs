@@ -137,9 +137,6 @@ public class Move : MonoBehaviour
         scale_x += 0.001f * Time.deltaTime;
         scale_y += 0.001f * Time.deltaTime;
         scale_z += 0.001f * Time.deltaTime;
-        // Captured before any change, so the shrink check uses this frame's starting size less this
-        // frame's step, and the scale never shrinks to 0.1 or below.
-        Vector3 tr = transform.localScale;
         if (isActive(little))
         {
             if (!Input.GetKey(KeyCode.R))
@@ -150,7 +147,9 @@ public class Move : MonoBehaviour
                     transform.localScale += new Vector3(scale_x, scale_y, scale_z);
                 }
 
-                else if ((isActive(middle)) && (tr.x - scale_x > 0.1))
+                // The shrink check uses the size less this frame's step, so the scale never shrinks to 0.1
+                // or below.
+                else if (isActive(middle) && transform.localScale.x - scale_x > 0.1)
                 {
                     transform.localScale += new Vector3(-scale_x, -scale_y, -scale_z);
                 }
